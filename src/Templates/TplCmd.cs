@@ -90,7 +90,7 @@ namespace Dali.DcaApp.Templates
                             {
                                 // Leaving a colour function carries the fade time over through its
                                 // index, e.g. CFadeIn20 gives index 20, which Index2VEnum
-                                // truncates to 20.
+                                // clamps to 10.
                                 mFadeIn.VFadeTime = TplUtils.Index2VEnum(TplUtils.CEnum2Index(mFadeIn.CFadeTime));
                             }
                             break;
@@ -638,7 +638,7 @@ namespace Dali.DcaApp.Templates
                 ID = (byte)TplIndex,
                 FuncNumber = (byte)CmdFunc,
                 Value = mValue.ColorToProperty(),
-                FadeTime = (byte)CmdFadeTime.VFadeTime,
+                FadeTime = (mFunc < TplFunc.ColourTemp) || (mFunc == TplFunc.SetMaxOnValue) ? (byte)CmdFadeTime.VFadeTime : (byte)CmdFadeTime.CFadeTime,
                 WeekDays = (byte)CmdWeekdays,
                 Hour = CmdHour,
                 Minute = CmdMinute,
@@ -833,8 +833,8 @@ namespace Dali.DcaApp.Templates
                 {
                     if ((mFunc < TplFunc.ColourTemp) || (mFunc == TplFunc.SetMaxOnValue))
                     {
-                        // The CSV value fade is read as an index, so values above 10 are truncated
-                        // to tens.
+                        // The CSV value fade is read as an index, so values above 10 are clamped
+                        // to 10.
                         mFadeIn.VFadeTime = TplUtils.Index2VEnum(fadeValue);
                     }
                     else if (mFunc >= TplFunc.ColourTemp && mFunc < TplFunc.SetMinValue)

@@ -39,11 +39,11 @@ namespace Dali.DcaApp.Templates
                 TheIndex = 0;
             }
 
-            // Indexes above 10 are truncated to tens, e.g. 25 gives 20; values from 0 to 10 pass
-            // through unchanged.
+            // Indexes above 10 are clamped to 10, the longest value fade time; values from 0 to 10
+            // pass through unchanged.
             if (TheIndex > 10)
             {
-                TheIndex = (TheIndex / 10) * 10;
+                TheIndex = 10;
             }
 
             return (ValueFadeIn)TheIndex;
