@@ -372,7 +372,7 @@ namespace Dali.DcaApp.Templates
             if ((mFunc < TplFunc.ColourTemp) || (mFunc == TplFunc.SetMaxOnValue))
             {
                 // The raw byte 0..255 is scaled to a percentage, e.g. 128 gives round(50.2) = 50.
-                mValue.ScaleVal = (byte)Math.Round(TheValues[0] * 100f / 0xff);
+                mValue.ScaleVal = (byte)Math.Round(TheValues[0] * 100f / byte.MaxValue);
                 mValue.CurrentType = ColorValueType.NoColor;
             }
             else if (mFunc == TplFunc.ColourXY)
@@ -381,7 +381,7 @@ namespace Dali.DcaApp.Templates
                 ushort valueX = (ushort)((TheValues[1] << 8) | TheValues[0]);
                 ushort valueY = (ushort)((TheValues[3] << 8) | TheValues[2]);
                 // X and Y are normalised to 0..1 by dividing by 65535.
-                mValue.CurrentValue = new XY() { X = (float)valueX / (float)ushort.MaxValue, Y = (float)valueY / (float)ushort.MaxValue };
+                mValue.CurrentValue = new XY() { X = valueX / (float)ushort.MaxValue, Y = valueY / (float)ushort.MaxValue };
                 mValue.CurrentType = ColorValueType.ColorXY;
             }
             else if (mFunc == TplFunc.ColourTemp)
@@ -416,12 +416,12 @@ namespace Dali.DcaApp.Templates
             {
                 // Hue is taken as degrees and saturation and brightness as percentages, but one
                 // byte holds at most 255, so hue never reaches 360.
-                mValue.CurrentValue = new HSB() { H = (float)TheValues[0] / 360f, S = (float)TheValues[1] / 100f, B = (float)TheValues[2] / 100f, W = 0 };
+                mValue.CurrentValue = new HSB() { H = TheValues[0] / 360f, S = TheValues[1] / 100f, B = TheValues[2] / 100f, W = 0 };
                 mValue.CurrentType = ColorValueType.ColorHSV;
             }
             else if (mFunc == TplFunc.ColourHSVW)
             {
-                mValue.CurrentValue = new HSB() { H = (float)TheValues[0] / 360f, S = (float)TheValues[1] / 100f, B = (float)TheValues[2] / 100f, W = (float)TheValues[3] };
+                mValue.CurrentValue = new HSB() { H = TheValues[0] / 360f, S = TheValues[1] / 100f, B = TheValues[2] / 100f, W = TheValues[3] };
                 mValue.CurrentType = ColorValueType.ColorHSVW;
             }
 
