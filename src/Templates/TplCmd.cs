@@ -535,9 +535,7 @@ namespace Dali.DcaApp.Templates
             {
                 // The mask clears only the given day bits, e.g. clearing 0x04 from 0x07 leaves
                 // 0x03.
-                byte clearMask = (byte)~(byte)TheDay;
-                byte value = (byte)((byte)mDaysOfWeek & clearMask);
-                mDaysOfWeek = (Weekdays)value;
+                mDaysOfWeek &= ~TheDay;
             }
 
             return this;
@@ -667,9 +665,7 @@ namespace Dali.DcaApp.Templates
         public virtual XmlElement ToXml(DeviceWrapper theDevice, XmlDocument doc)
         {
             XmlElement node = doc.CreateElement(this.GetType().Name);
-            XmlAttribute attribute = null;
-
-            attribute = doc.CreateAttribute("func");
+            XmlAttribute attribute = doc.CreateAttribute("func");
             attribute.Value = mFunc.ToString();
             node.Attributes.Append(attribute);
 
