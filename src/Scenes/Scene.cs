@@ -76,7 +76,7 @@ namespace Dali.DcaApp.Scenes
                 case NotifyCollectionChangedAction.Add:
                     foreach (SceneItem newItem in e.NewItems)
                     {
-                        (OnItemAdded)?.Invoke(this, newItem);
+                        OnItemAdded?.Invoke(this, newItem);
                     }
 
                     // The added items equal the total count only when the list was empty before,
@@ -91,7 +91,7 @@ namespace Dali.DcaApp.Scenes
                 case NotifyCollectionChangedAction.Remove:
                     foreach (SceneItem oldItem in e.OldItems)
                     {
-                        (OnItemRemoved)?.Invoke(this, oldItem);
+                        OnItemRemoved?.Invoke(this, oldItem);
                     }
 
                     if (Items.Count == 0)                                   // If there is no more item notify "Has no items"
@@ -102,7 +102,7 @@ namespace Dali.DcaApp.Scenes
                     break;
 
                 case NotifyCollectionChangedAction.Reset:
-                    (OnItemRemoved)?.Invoke(this, null);
+                    OnItemRemoved?.Invoke(this, null);
                     NotifyPropertyChanged("ShowHasItems");
                     break;
             }
